@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine, not Unity's code (see README).
+namespace UnityEngine
+{
+    public struct Color
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+
+        public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
+    }
+}
