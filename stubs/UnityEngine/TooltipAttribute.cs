@@ -6,8 +6,8 @@ namespace UnityEngine
     /// </summary>
     public class TooltipAttribute : System.Attribute
     {
-        public readonly string tooltip;
-
-        public TooltipAttribute(string tooltip) => this.tooltip = tooltip;
+        public TooltipAttribute(string tooltip)
+        {
+        }
     }
 }
