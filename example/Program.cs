@@ -36,7 +36,7 @@ while ((line = System.Console.ReadLine()) != null && line.Trim() != "quit")
     }
     else if (words[0] == "play" && words.Length == 2 && int.TryParse(words[1], out int lvl))
     {
-        Button[] buttons = GameObject.Find(PageOnShow() + "/LevelButtons").transform.GetComponentsInChildren<Button>();
+        Button[] buttons = ButtonsOnShow();
         if (lvl < 0 || lvl >= buttons.Length)
         {
             System.Console.WriteLine("There is no button " + lvl + ".");
@@ -67,9 +67,8 @@ static void RunFrames()
     var levelText = Object.FindObjectOfType<LevelText>();
     if (selector != null)
     {
-        string page = PageOnShow();
-        System.Console.WriteLine($"Level select, page {page} at the centre, stars {Find<Text>("StarsAmount").text}, canvas alpha {Find<CanvasGroup>("Canvas").alpha}");
-        foreach (Button button in GameObject.Find(page + "/LevelButtons").transform.GetComponentsInChildren<Button>())
+        System.Console.WriteLine($"Level select, page {PageOnShow()} at the centre, stars {Find<Text>("StarsAmount").text}, canvas alpha {Find<CanvasGroup>("Canvas").alpha}");
+        foreach (Button button in ButtonsOnShow())
         {
             string star = button.GetComponentsInChildren<Transform>().First(t => t.name.StartsWith("star") || t.name.StartsWith("emptyStar")).name;
             string clickable = button.interactable ? "clickable" : "locked";
@@ -94,3 +93,5 @@ static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
 /// The page at the centre of the level select.
 /// </summary>
 static string PageOnShow() => new[] { "Easy", "Medium", "Hard" }.First(p => GameObject.Find(p).transform.localPosition.x == 0);
+
+static Button[] ButtonsOnShow() => GameObject.Find(PageOnShow() + "/LevelButtons").transform.GetComponentsInChildren<Button>();
