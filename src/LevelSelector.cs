@@ -263,33 +263,32 @@ public class LevelSelector : MonoBehaviour
     /// </summary>
     void AddStarsByDifficulty(Transform[] buttonObjs, string difficulty, out int starsAmount, out int cLvlIndx)
     {
-        bool other = true;
+        bool unlocked = true;
         if ((difficulty == "Medium" && easyStars < starsThreshold) || (difficulty == "Hard" && mediumStars < starsThreshold))
         {
-            other = false;
+            unlocked = false;
         }
         int result = 0;
         cLvlIndx = 0;
         for (int i = 0; i < buttonObjs.Length; i++)
         {
-            var resultObj = emptyStarObjects[0];
+            var starPrefab = emptyStarObjects[0];
 
-            if (other)
+            if (unlocked)
             {
-                int returnValue = 0;
                 string key = "stars" + difficulty + i;
 
                 // A missing key reads 0, so -1 means the level has never been finished; 1 to 3
                 // stored stars map to prefab indices 0 to 2.
-                returnValue = PlayerPrefs.GetInt(key) - 1;
-                if (returnValue == -1)
+                int starIndex = PlayerPrefs.GetInt(key) - 1;
+                if (starIndex == -1)
                 {
-                    int returnFailValue = PlayerPrefs.GetInt("failCount" + difficulty + i);
+                    int failCount = PlayerPrefs.GetInt("failCount" + difficulty + i);
                     var buttonImg = buttonObjs[i].GetComponent<Image>();
                     buttonImg.color = color2;
                     // The fail count selects the empty star prefab, so it must stay within 0 to 2.
-                    resultObj = emptyStarObjects[returnFailValue];
-                    other = false; //only 1 button can be the active one!
+                    starPrefab = emptyStarObjects[failCount];
+                    unlocked = false; //only 1 button can be the active one!
                     cLvlIndx = i;
                     if (difficulty == pageDifficulty.ToString())
                     {
@@ -300,22 +299,22 @@ public class LevelSelector : MonoBehaviour
                 }
                 else
                 {
-                    resultObj = starObjects[returnValue];
+                    starPrefab = starObjects[starIndex];
                 }
                 // A stored value of 3 adds 3; an unplayed level adds 0.
-                result += returnValue + 1; //retrieved value (-1) + 1 therefore just returnValue + 1
+                result += starIndex + 1; //retrieved value (-1) + 1 therefore just starIndex + 1
             }
             else
             {
                 Button button = buttonObjs[i].GetComponent<Button>();
                 button.interactable = false;
             }
-            GameObject t_object = Instantiate(resultObj);
-            t_object.transform.SetParent(buttonObjs[i], false);
+            GameObject starObj = Instantiate(starPrefab);
+            starObj.transform.SetParent(buttonObjs[i], false);
         }
         // Still true only if every level had stars, so the current index points one past the last
         // button.
-        if (other)
+        if (unlocked)
         {
             cLvlIndx = buttonObjs.Length;
         }
