@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -86,7 +85,7 @@ public class LevelSelector : MonoBehaviour
     Transform[] buttonObjects(string parentName)
     {
         Transform lvlButtonsObj = GameObject.Find(parentName + "/LevelButtons").transform;
-        var allTransforms = lvlButtonsObj.GetComponentsInChildren<Transform>().ToList();
+        var allTransforms = lvlButtonsObj.GetComponentsInChildren<Transform>();
         var allButtons = new System.Collections.Generic.List<Transform>();
         foreach (var t in allTransforms)
         {
