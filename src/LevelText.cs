@@ -17,11 +17,11 @@ public class LevelText : MonoBehaviour
     /// </summary>
     void Start()
     {
-        Text TXTsettings = GameObject.Find("LevelText(info)").GetComponent<Text>();
-        Text TXTgame = GameObject.Find("LevelText(game)").GetComponent<Text>();
-        string levelText = "Level " + (GameManager.Instance.CurrentLevel + 1).ToString();
-        TXTsettings.text = levelText;
-        TXTgame.text = levelText;
+        Text infoText = GameObject.Find("LevelText(info)").GetComponent<Text>();
+        Text gameText = GameObject.Find("LevelText(game)").GetComponent<Text>();
+        string levelText = "Level " + (GameManager.Instance.CurrentLevel + 1);
+        infoText.text = levelText;
+        gameText.text = levelText;
     }
     /// <summary>
     /// Must run before CreateSequenceText, which reads positions and font size from textSetup.
@@ -119,8 +119,8 @@ public class TextSequence
             }
             else
             {
-                var clickBoys = go.AddComponent<FillableClick>();
-                clickBoys.sequenceId = sequenceId;
+                var fillableClick = go.AddComponent<FillableClick>();
+                fillableClick.sequenceId = sequenceId;
                 texts[i].text = "...";
                 textScript.fillables[sequenceId] = texts[i];
             }
