@@ -16,28 +16,27 @@ public class Sequence
     /// </summary>
     public void ModifificationSetup(ModificationOptions modOptions)
     {
-        var originModOptions = new ModificationOptions();
-        originModOptions.modificationOptions = modOptions.modificationOptions;
-        originModOptions.modifyMinValues = modOptions.modifyMinValues;
-        originModOptions.modifyMaxValues = modOptions.modifyMaxValues;
+        var remainingModOptions = new ModificationOptions();
+        remainingModOptions.modificationOptions = modOptions.modificationOptions;
+        remainingModOptions.modifyMinValues = modOptions.modifyMinValues;
+        remainingModOptions.modifyMaxValues = modOptions.modifyMaxValues;
 
         modifications = new Modification[(int)modOptions.difficulty];
-        char[] sizeArr = modOptions.modificationOptions;
-        int modSize = sizeArr.Length;
+        char[] options = modOptions.modificationOptions;
+        int modSize = options.Length;
 
         for (int i = 0; i < modifications.Length; i++)
         {
             int index = Random.Range(0, modSize);
-            char modify = sizeArr[index];
-            int value = 0;
-            value = Random.Range(originModOptions.modifyMinValues[index], originModOptions.modifyMaxValues[index] + 1);
+            char modify = options[index];
+            int value = Random.Range(remainingModOptions.modifyMinValues[index], remainingModOptions.modifyMaxValues[index] + 1);
             modifications[i] = new Modification(value, modify);
             // After a '*' is drawn it is removed from the options so a sequence multiplies at most
             // once; modSize is lowered to match.
             if (modify == '*')
             {
-                originModOptions.RemoveMultiplyMod(index);
-                sizeArr = originModOptions.modificationOptions;
+                remainingModOptions.RemoveMultiplyMod(index);
+                options = remainingModOptions.modificationOptions;
                 modSize -= 1;
             }
         }
