@@ -36,7 +36,7 @@ while ((line = System.Console.ReadLine()) != null && line.Trim() != "quit")
     }
     else if (words[0] == "play" && words.Length == 2 && int.TryParse(words[1], out int lvl))
     {
-        Button[] buttons = ButtonsOnShow();
+        Button[] buttons = Scenes.Buttons(PageOnShow());
         if (lvl < 0 || lvl >= buttons.Length)
         {
             System.Console.WriteLine("There is no button " + lvl + ".");
@@ -68,7 +68,7 @@ static void RunFrames()
     if (selector != null)
     {
         System.Console.WriteLine($"Level select, page {PageOnShow()} at the centre, stars {Find<Text>("StarsAmount").text}, canvas alpha {Find<CanvasGroup>("Canvas").alpha}");
-        foreach (Button button in ButtonsOnShow())
+        foreach (Button button in Scenes.Buttons(PageOnShow()))
         {
             string star = button.GetComponentsInChildren<Transform>().First(t => t.name.StartsWith("star") || t.name.StartsWith("emptyStar")).name;
             string clickable = button.interactable ? "clickable" : "locked";
@@ -93,5 +93,3 @@ static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
 /// The page at the centre of the level select.
 /// </summary>
 static string PageOnShow() => new[] { "Easy", "Medium", "Hard" }.First(p => GameObject.Find(p).transform.localPosition.x == 0);
-
-static Button[] ButtonsOnShow() => GameObject.Find(PageOnShow() + "/LevelButtons").transform.GetComponentsInChildren<Button>();

@@ -63,6 +63,11 @@ public static class Scenes
         new GameObject("LevelText").AddComponent<LevelText>().numberObj = numberObj;
     }
 
+    /// <summary>
+    /// The level buttons of a page of the level select, in level order.
+    /// </summary>
+    public static Button[] Buttons(string page) => GameObject.Find(page + "/LevelButtons").transform.GetComponentsInChildren<Button>();
+
     static GameObject UIObject(string name, GameObject parent)
     {
         var uiObj = new GameObject(name, typeof(RectTransform));

@@ -28,7 +28,5 @@ static class Game
         }
     }
 
-    public static Button[] Buttons(string page) => GameObject.Find(page + "/LevelButtons").transform.GetComponentsInChildren<Button>();
-
     public static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 }

@@ -28,15 +28,15 @@ public class LevelSelectorTests
     public void OpensWithStarsLocksTotalAndIndicator()
     {
         LevelSelector selector = StartWithStars();
-        Button[] easy = Game.Buttons("Easy");
+        Button[] easy = Scenes.Buttons("Easy");
         Assert.Equal("star2(Clone)", StarOn(easy[3]));
         Assert.Equal("emptyStar2(Clone)", StarOn(easy[4]));
         Assert.Equal(selector.color2, easy[4].GetComponent<Image>().color);
         Assert.True(easy[4].interactable);
         Assert.False(easy[5].interactable);
-        Assert.True(Game.Buttons("Medium")[1].interactable);
-        Assert.False(Game.Buttons("Medium")[2].interactable);
-        Assert.All(Game.Buttons("Hard"), b => Assert.False(b.interactable));
+        Assert.True(Scenes.Buttons("Medium")[1].interactable);
+        Assert.False(Scenes.Buttons("Medium")[2].interactable);
+        Assert.All(Scenes.Buttons("Hard"), b => Assert.False(b.interactable));
         Assert.Equal("12/60", Game.Text("StarsAmount"));
         Assert.Same(easy[4].transform, selector.currentLevelIndicator.transform.parent);
         var canvas = GameObject.Find("Canvas").GetComponent<CanvasGroup>();
@@ -55,13 +55,13 @@ public class LevelSelectorTests
         Game.Frames(0.2f);
         Assert.Equal(new[] { -1200f, 0, 1200 }, new[] { PageX("Easy"), PageX("Medium"), PageX("Hard") });
         Assert.Equal("2/60", Game.Text("StarsAmount"));
-        Assert.Same(Game.Buttons("Medium")[1].transform, selector.currentLevelIndicator.transform.parent);
+        Assert.Same(Scenes.Buttons("Medium")[1].transform, selector.currentLevelIndicator.transform.parent);
 
         selector.Next();
         Game.Frames(0.6f);
         Assert.Equal(0, PageX("Hard"));
         Assert.Equal("0/60", Game.Text("StarsAmount"));
-        Assert.Same(Game.Buttons("Medium")[1].transform, selector.currentLevelIndicator.transform.parent);
+        Assert.Same(Scenes.Buttons("Medium")[1].transform, selector.currentLevelIndicator.transform.parent);
     }
 
     [Fact]
@@ -69,7 +69,7 @@ public class LevelSelectorTests
     {
         LevelSelector selector = StartWithStars();
         selector.Play(6);
-        Assert.Same(Game.Buttons("Easy")[6].transform, selector.clickLevelIndicator.transform.parent);
+        Assert.Same(Scenes.Buttons("Easy")[6].transform, selector.clickLevelIndicator.transform.parent);
         Assert.Equal(1.08f, AudioManager.Instance.GetComponent<AudioSource>().pitch);
         Game.Frames(1.1f);
         Assert.Equal(0, selector.LevelSelectMenu.alpha);
